@@ -3,8 +3,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Pause overlay: Update plays a fixed-length intro animation while flag stays 0; the four button
-/// handlers are wired in Start but have empty bodies.
+/// Pause overlay: Update plays a fixed-length intro animation while flag stays 0; the four buttons
+/// wired in Start show the config menu, hide it, load the main menu and hide the pause canvas.
 /// </summary>
 public class ControllerPause : MonoBehaviour
 {
@@ -96,21 +96,23 @@ public class ControllerPause : MonoBehaviour
 
     void ConfigPage()
     {
-
+        ConfigMenu.SetActive(true);
+        PauseMenu.SetActive(false);
     }
 
     void CloseConfigPanel()
     {
-
+        ConfigMenu.SetActive(false);
+        PauseMenu.SetActive(true);
     }
 
     void MainMenu()
     {
-
+        SceneManager.LoadScene("Main");
     }
 
     void Unpause()
     {
-       
+        PauseCanvas.SetActive(false);
     }
 }

@@ -41,6 +41,9 @@ public class Hablar : MonoBehaviour
             objetivo.SendMessage("Convertir");
             objetivo.SendMessage("ToggleMove");
             contador++;
+            //Termina la charla y el objetivo queda convertido
+            isEstado = false;
+            isConvertido = true;
 
             //Actualizamos el texto
             textCantidad.text = "Seguidores " + contador;
