@@ -168,16 +168,12 @@ namespace UnityEngine
 
         static float Gradient(int xi, int yi, float dx, float dy)
         {
-            switch (perm[perm[xi] + yi] & 7)
+            switch (perm[perm[xi] + yi] & 3)
             {
                 case 0: return dx + dy;
                 case 1: return dx - dy;
                 case 2: return -dx + dy;
-                case 3: return -dx - dy;
-                case 4: return dx;
-                case 5: return -dx;
-                case 6: return dy;
-                default: return -dy;
+                default: return -dx - dy;
             }
         }
     }
