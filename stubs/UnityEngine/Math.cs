@@ -94,7 +94,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double d = System.Math.Round(radians * 180 / System.Math.PI, 4) % 360;
-            return (float)(d < 0 ? d + 360 : d);
+            return (float)(d < 0 ? d + 360 : d + 0);
         }
     }
 
