@@ -21,8 +21,6 @@ public static class Commands
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string argument = string.Join(" ", words.Skip(1));
-        float x = 0, y = 0;
-        bool numbers = words.Length == 3 && float.TryParse(words[1], out x) & float.TryParse(words[2], out y);
         if (words.Length == 2 && words[0] == "frames" && int.TryParse(words[1], out int frames))
         {
             for (int i = 0; i < frames; i++)
@@ -35,11 +33,11 @@ public static class Commands
             Engine.Press(words[1]);
             Engine.Frame();
         }
-        else if (words.Length == 3 && words[0] == "axis" && (words[1] == "Horizontal" || words[1] == "Vertical") && float.TryParse(words[2], out y))
+        else if (words.Length == 3 && words[0] == "axis" && (words[1] == "Horizontal" || words[1] == "Vertical") && float.TryParse(words[2], out float value))
         {
-            Engine.SetAxis(words[1], Math.Clamp(y, -1, 1));
+            Engine.SetAxis(words[1], Math.Clamp(value, -1, 1));
         }
-        else if (numbers && words[0] == "click")
+        else if (words.Length == 3 && words[0] == "click" && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))
         {
             Engine.Click(x, y);
             Engine.Frame();

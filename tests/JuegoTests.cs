@@ -124,7 +124,7 @@ public class JuegoTests : Partida
         }
         Assert.Equal(5, Civiles.Count(Sigue));
         Do("frames 1000");
-        Assert.All(policias, p => Assert.NotEqual(antes[System.Array.IndexOf(policias, p)], Posicion(p)));
+        Assert.All(antes.Zip(policias.Select(Posicion)), par => Assert.NotEqual(par.First, par.Second));
         // Each unit's two colliders (radius 1 and 0.5) touch the zone (radius 15) on their own.
         Vector3 zona = Posicion(Find("ZonaPolicias"));
         int roces = policias.Sum(p => new[] { 16f, 15.5f }.Count(r => Vector3.Distance(Posicion(p), zona) < r));
