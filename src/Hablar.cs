@@ -74,8 +74,11 @@ public class Hablar : MonoBehaviour
             isEnter = true;
         }
 
-        //Cuando entra, obtenemos el script Seguir
-        objetivo = vColisionar.gameObject.GetComponent<Seguir>();
+        //Cuando entra un civil, obtenemos el script Seguir
+        if (vColisionar.gameObject.tag == "Civil")
+        {
+            objetivo = vColisionar.gameObject.GetComponent<Seguir>();
+        }
 
         //Si ese script es el del objetivo
         if (objetivo != null)

@@ -49,18 +49,18 @@ public class SpawnCubito : MonoBehaviour
         //Timer
         float t = Time.time - tiempo;
 
-        // Rounding to two decimals and parsing back makes an exact multiple like 5.00 possible;
-        // that depends on the frame landing in that hundredth and on the current culture's decimal
-        // separator.
+        // The time since the last spawn, rounded to two decimals for the log.
         string seconds = (t % 60).ToString("f2");
 
         float segundos = 0;
         float.TryParse(seconds, out segundos);
 
         //Si se llega al tiempo del Spawn y es menor a la cantidad max lo crea
-        if (segundos % tiempoSpawn * 1 == 0 && contador <= cantidadMax)
+        if (t >= tiempoSpawn && contador < cantidadMax)
         {
             Debug.Log("segundos " + segundos);
+            //volvemos a contar desde ahora
+            tiempo = Time.time;
 
             Spawn();
             contador++;

@@ -98,9 +98,11 @@ public class JuegoTests : Partida
         Colocar(Posicion(civil) + new Vector3(2, 0, 0));
         Do("frames 1");
         Assert.Equal(new[] { "Presione E para hablar" }, Engine.Boxes);
+        // A police unit in the talk range leaves the civil as the one talked to.
+        GameObject.FindGameObjectWithTag("Enemy").transform.position = Posicion(Jugador) + new Vector3(0, 0, 2);
         Do("key e");
         Assert.Equal(new[] { "Presione R para convertir" }, Engine.Boxes);
-        Do("key r", "key r");
+        Do("key r", "key r", "key e");
         Assert.Equal("Seguidores 1", Texto("Seguidores"));
         Assert.Empty(Engine.Boxes);
         Assert.True(Sigue(civil));
@@ -161,15 +163,15 @@ public class JuegoTests : Partida
     public void ElSpawnerCreaUnLoteInicialMasConElTiempoHastaSuTopeYUnoConO()
     {
         Do("frames 1");
-        Assert.Equal(4, Civiles.Count);
+        Assert.Equal(3, Civiles.Count);
         Do("key o");
-        Assert.Equal(5, Civiles.Count);
+        Assert.Equal(4, Civiles.Count);
         Do("frames 248");
-        Assert.Equal(5, Civiles.Count);
+        Assert.Equal(4, Civiles.Count);
         Do("frames 1");
-        Assert.Equal(6, Civiles.Count);
+        Assert.Equal(5, Civiles.Count);
         Do("frames 5000");
-        Assert.Equal(17, Civiles.Count);
+        Assert.Equal(16, Civiles.Count);
     }
 
     [Fact]
