@@ -35,8 +35,8 @@ public class Enemy : MonoBehaviour
         {
             // Perlin output in 0..1 minus 0.5 gives -0.5..0.5 world units per frame, so the speed
             // depends on frame rate.
-            float x = Mathf.PerlinNoise(creacion, Time.time / 1) - 0.5f;
-            float z = Mathf.PerlinNoise(creacion + 1f, Time.time / 1) - 0.5f;
+            float x = Mathf.PerlinNoise(creacion, Time.time) - 0.5f;
+            float z = Mathf.PerlinNoise(creacion + 1f, Time.time) - 0.5f;
 
             movRandom = new Vector3(x, 0f, z);
             transform.position += movRandom;

@@ -80,6 +80,6 @@ public class SpawnCubito : MonoBehaviour
         pos = Vector3.Scale(pos, new Vector3(100, 1, 100));
 
         //lo instancia
-        GameObject objetoClone = Instantiate(cubito, pos, Quaternion.Euler(-90, 0, 0));
+        Instantiate(cubito, pos, Quaternion.Euler(-90, 0, 0));
     }
 }
