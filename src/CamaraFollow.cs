@@ -22,7 +22,7 @@ public class CamaraFollow : MonoBehaviour
         // La posición deseada es la posición del objetivo más el offset
         Vector3 targetCamPos = target.position + offset;
         // Hacer un movimiento entre la posición de la cámara y la posición deseada
-        // usando feracidad en cada frame
+        // usando suavidad en cada frame
         transform.position = Vector3.Lerp(transform.position, targetCamPos, smoothing * Time.deltaTime);
     }
 }

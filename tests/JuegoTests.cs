@@ -1,4 +1,4 @@
-// Jobs 6 to 19: scene "Game", played with keys, axes, clicks and a place for the player.
+// The game, scene "Game", played with keys, axes, clicks and a place for the player.
 using System.Linq;
 using UnityEngine;
 using Xunit;

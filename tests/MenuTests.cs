@@ -1,4 +1,4 @@
-// Jobs 1 to 5: the main menu, scene "Main".
+// The main menu, scene "Main".
 using System.IO;
 using System.Linq;
 using UnityEngine;
