@@ -72,11 +72,7 @@ public class Hablar : MonoBehaviour
         if (vColisionar.gameObject.tag == "Civil")
         {
             isEnter = true;
-        }
-
-        //Cuando entra un civil, obtenemos el script Seguir
-        if (vColisionar.gameObject.tag == "Civil")
-        {
+            //Cuando entra un civil, obtenemos el script Seguir
             objetivo = vColisionar.gameObject.GetComponent<Seguir>();
         }
 
